@@ -1,0 +1,54 @@
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Interactivity;
+
+namespace MControls.Behaviors
+{
+    /// <summary>
+    /// Represents a behavior that enables dragging a window.
+    /// </summary>
+    public class DragBehavior : Behavior<FrameworkElement>
+    {
+        private Window _parentWindow = null;
+
+        /// <summary>
+        /// Called after the behavior is attached to an AssociatedObject.
+        /// </summary>
+        protected override void OnAttached()
+        {
+            base.OnAttached();
+
+            _parentWindow = GetParentWindow(AssociatedObject);
+            // With no window at attach time (element not yet in a window), no handler is hooked up
+            // and dragging never works for this element.
+            if (_parentWindow == null) return;
+
+            // Uses the preview event so the drag starts even when a child element handles the
+            // mouse-down itself.
+            AssociatedObject.PreviewMouseLeftButtonDown += _associatedObject_MouseLeftButtonDown;
+        }
+
+        private void _associatedObject_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // DragMove requires the left button to be down; it is only called from the
+            // left-button-down handler.
+            _parentWindow.DragMove();
+        }
+
+        private static Window GetParentWindow(DependencyObject attachedElement)
+        {
+            return Window.GetWindow(attachedElement);
+        }
+
+        /// <summary>
+        /// Called when the behavior is being detached from its AssociatedObject,
+        /// but before it has actually occurred.
+        /// </summary>
+        protected override void OnDetaching()
+        {
+            AssociatedObject.PreviewMouseLeftButtonDown -= _associatedObject_MouseLeftButtonDown;
+            _parentWindow = null;
+        }
+    }
+
+}
