@@ -39,7 +39,9 @@ namespace Tests
             {
                 ISheet sheet = workbook.CreateSheet();
                 IRow header = sheet.CreateRow(0);
-                new[] { "No.", "Class", "Class", "Id", "Name" }.Select((text, i) => { header.CreateCell(i).SetCellValue(text); return i; }).ToList();
+                string[] titles = { "No.", "Class", "Class", "Id", "Name" };
+                for (int i = 0; i < titles.Length; i++)
+                    header.CreateCell(i).SetCellValue(titles[i]);
                 for (int r = 0; r < rows.Length; r++)
                 {
                     IRow row = sheet.CreateRow(r + 1);
