@@ -30,7 +30,8 @@ namespace Tests
 
         /// <summary>
         /// A class workbook as the program imports it: serial no., class, second class column,
-        /// student id, name, under a header row; one array of rows per sheet.
+        /// student id, name, under a header row; one array of rows per sheet. A row with no name is
+        /// left blank.
         /// </summary>
         private string ClassWorkbook(params (double serial, string grade, string room, double id, string name)[][] sheets)
         {
@@ -44,6 +45,8 @@ namespace Tests
                     header.CreateCell(i).SetCellValue(titles[i]);
                 for (int r = 0; r < rows.Length; r++)
                 {
+                    if (rows[r].name == null)
+                        continue;
                     IRow row = sheet.CreateRow(r + 1);
                     row.CreateCell(0).SetCellValue(rows[r].serial);
                     row.CreateCell(1).SetCellValue(rows[r].grade);
@@ -117,7 +120,7 @@ namespace Tests
         public void ImportDataReadsTheFirstClassOfEachSheet()
         {
             string path = ClassWorkbook(
-                new[] { (1.0, "三年级", "一班", 1.0, "张三"), (1.0, "三年级", "一班", 0.0, "Nobody"), (2.0, "三年级", "二班", 5.0, "Other class"), (1.0, "三年级", "一班", 2.0, "alice") },
+                new[] { (1.0, "三年级", "一班", 1.0, "张三"), default, (1.0, "三年级", "一班", 0.0, "Nobody"), (2.0, "三年级", "二班", 5.0, "Other class"), (1.0, "三年级", "一班", 2.0, "alice") },
                 new[] { (1.0, "四年级", "一班", 2.0, "Repeated"), (1.0, "四年级", "一班", 3.0, "3rd") });
 
             List<StudentModel> students = helper.ImportData(path, out string error);
@@ -135,12 +138,12 @@ namespace Tests
         [Fact]
         public void AddDataTakesTheClassColumnsOfTheCurrentClass()
         {
-            string path = ClassWorkbook(new[] { (1.0, "三年级", "一班", 1.0, "张三"), (2.0, "三年级", "二班", 1.0, "李四") });
+            string path = ClassWorkbook(new[] { default, (1.0, "三年级", "一班", 1.0, "张三"), (2.0, "三年级", "二班", 1.0, "李四") });
             DataBaseHelper.Instance.BaseClassInfo = new ClassInfoModel { BaseClassInfo = "三年级二班_2" };
 
             helper.AddData(7, "王五", path);
 
-            IRow added = Open(path).GetSheetAt(0).GetRow(3);
+            IRow added = Open(path).GetSheetAt(0).GetRow(4);
             Assert.Equal(new[] { "2", "三年级", "二班", "7", "王五" }, Cells(added));
         }
 
@@ -148,7 +151,7 @@ namespace Tests
         public void UpdateDataRenamesEveryMatchingRowAndDeleteDataMovesTheRowsUp()
         {
             string path = ClassWorkbook(
-                new[] { (1.0, "A", "1", 1.0, "Ann"), (1.0, "A", "1", 2.0, "Bob"), (1.0, "A", "1", 3.0, "Cat") },
+                new[] { (1.0, "A", "1", 1.0, "Ann"), default, (1.0, "A", "1", 2.0, "Bob"), (1.0, "A", "1", 3.0, "Cat") },
                 new[] { (1.0, "B", "1", 1.0, "Ann") });
 
             helper.UpdateData(1, "Anna", path);
@@ -158,8 +161,8 @@ namespace Tests
             ISheet sheet = workbook.GetSheetAt(0);
             Assert.Equal("Anna", sheet.GetRow(1).GetCell(4).StringCellValue);
             Assert.Equal("Anna", workbook.GetSheetAt(1).GetRow(1).GetCell(4).StringCellValue);
-            Assert.Equal(2, sheet.LastRowNum);
-            Assert.Equal("Cat", sheet.GetRow(2).GetCell(4).StringCellValue);
+            Assert.Equal(3, sheet.LastRowNum);
+            Assert.Equal("Cat", sheet.GetRow(3).GetCell(4).StringCellValue);
         }
 
         [Fact]

@@ -131,7 +131,7 @@ namespace PelriTro
                 return;
             }
             int studentId = students.Select(student => int.Parse(student.StudentId)).DefaultIfEmpty(0).Max() + 1;
-            FileHelper.Instance.AddData(studentId, name, DataBaseHelper.Instance.BaseClassInfo.ExcelDataPath);
+            if (!FileHelper.Instance.AddData(studentId, name, DataBaseHelper.Instance.BaseClassInfo.ExcelDataPath)) return;
             students.Add(new StudentModel
             {
                 ClassInfo = DataBaseHelper.Instance.BaseClassInfo.BaseClassInfo,
@@ -155,7 +155,7 @@ namespace PelriTro
                 ShowTip(Tip(GenericKey.Key_PleaseEnterNameTip));
                 return;
             }
-            FileHelper.Instance.UpdateData(int.Parse(student.StudentId), name, DataBaseHelper.Instance.BaseClassInfo.ExcelDataPath);
+            if (!FileHelper.Instance.UpdateData(int.Parse(student.StudentId), name, DataBaseHelper.Instance.BaseClassInfo.ExcelDataPath)) return;
             student.Name = name;
             student.FirstLetter = DataBaseHelper.Instance.GetFirstLetter(name);
         }
@@ -168,7 +168,7 @@ namespace PelriTro
                 ShowTip(Tip(GenericKey.Key_PleaseSelectDeleteText));
                 return;
             }
-            FileHelper.Instance.DeleteData(int.Parse(student.StudentId), DataBaseHelper.Instance.BaseClassInfo.ExcelDataPath);
+            if (!FileHelper.Instance.DeleteData(int.Parse(student.StudentId), DataBaseHelper.Instance.BaseClassInfo.ExcelDataPath)) return;
             students.Remove(student);
         }
 

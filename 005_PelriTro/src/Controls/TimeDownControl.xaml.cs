@@ -42,6 +42,9 @@ namespace PelriTro.Controls
         private void TimeDownControl_Loaded(object sender, RoutedEventArgs e)
         {
             timer.Interval = TimeSpan.FromMilliseconds(1000);
+            // Loaded comes again each time the control is re-hosted, so the handler is taken off
+            // before it is added, and stays attached once.
+            timer.Tick -= Timer_Tick;
             timer.Tick += Timer_Tick;
             // Sets the starting count to 5 seconds; StartTimer and StopTimer restore this same
             // value.
@@ -93,7 +96,7 @@ namespace PelriTro.Controls
 
         // Using a RoutedEvent as the backing store for TimeOverHandler.
         public static readonly RoutedEvent TimeOverEvent =
-            EventManager.RegisterRoutedEvent("TimeOverHandler", RoutingStrategy.Bubble, typeof(TimerOverEventArgs), typeof(TimeDownControl));
+            EventManager.RegisterRoutedEvent("TimeOverHandler", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(TimeDownControl));
 
 
 

@@ -308,7 +308,7 @@ namespace PelriTro.Helper
 
         }
 
-        public void AddData(int studentId, string studentName, string filePath)
+        public bool AddData(int studentId, string studentName, string filePath)
         {
             try
             {
@@ -333,13 +333,13 @@ namespace PelriTro.Helper
                 string className = "";
                 string faceDbFullPath = "";
                 double cla_serialno = 0;
-                int num = s.PhysicalNumberOfRows;
-                // Row 0 is the header, so the search starts at 1, and rows with fewer than five
-                // cells are skipped.
+                int num = s.LastRowNum + 1;
+                // Row 0 is the header, so the search starts at 1, and blank rows and rows with fewer
+                // than five cells are skipped.
                 for (int i = 1; i < num; i++)
                 {
                     IRow fRow = s.GetRow(i);
-                    if (fRow.Cells.Count < 5) continue;
+                    if (fRow == null || fRow.Cells.Count < 5) continue;
 
                     if (fRow.GetCell(0).CellType == CellType.Numeric
                         && fRow.GetCell(1).CellType == CellType.String
@@ -415,17 +415,19 @@ namespace PelriTro.Helper
                 workbook.Write(fs1);
                 fs1.Close();
                 workbook.Close();
+                return true;
 
 
             }
             catch (Exception e)
             {
                 MToolkit.Log.LogHelper.LogError(e.Message);
+                return false;
             }
 
         }
 
-        public void DeleteData(int studentId, string filePath)
+        public bool DeleteData(int studentId, string filePath)
         {
             try
             {
@@ -465,7 +467,7 @@ namespace PelriTro.Helper
                     int headCellNum = head.Cells.Count;
                     if (headCellNum < 5)
                         break;
-                    int num = s.PhysicalNumberOfRows;
+                    int num = s.LastRowNum + 1;
                     // Only the last row whose column 3 equals the id is kept, so at most one row
                     // per sheet is removed even when the id appears more than once.
                     int rowIndex = -1;
@@ -475,7 +477,7 @@ namespace PelriTro.Helper
                     {
                         IRow fRow = s.GetRow(i);
 
-                        if (fRow.GetCell(3).CellType != CellType.Numeric)
+                        if (fRow?.GetCell(3)?.CellType != CellType.Numeric)
                             continue;
                         if (fRow.GetCell(3).NumericCellValue == studentId)
                         {
@@ -503,16 +505,18 @@ namespace PelriTro.Helper
                 workbook.Write(fs1);
                 fs1.Close();
                 workbook.Close();
+                return true;
 
             }
             catch (Exception e)
             {
                 MToolkit.Log.LogHelper.LogError(e.Message);
+                return false;
             }
 
         }
 
-        public void UpdateData(int studentId, string studentName, string filePath)
+        public bool UpdateData(int studentId, string studentName, string filePath)
         {
             try
             {
@@ -549,12 +553,12 @@ namespace PelriTro.Helper
                     int headCellNum = head.Cells.Count;
                     if (headCellNum < 5)
                         break;
-                    int num = s.PhysicalNumberOfRows;
+                    int num = s.LastRowNum + 1;
                     for (int i = 0; i < num; i++)
                     {
                         IRow fRow = s.GetRow(i);
 
-                        if (fRow.GetCell(3).CellType != CellType.Numeric)
+                        if (fRow?.GetCell(3)?.CellType != CellType.Numeric)
                             continue;
 
                         if (fRow.GetCell(3).NumericCellValue == studentId)
@@ -571,11 +575,13 @@ namespace PelriTro.Helper
                 workbook.Write(fs1);
                 fs1.Close();
                 workbook.Close();
+                return true;
 
             }
             catch (Exception e)
             {
                 MToolkit.Log.LogHelper.LogError(e.Message);
+                return false;
             }
 
         }
@@ -629,7 +635,7 @@ namespace PelriTro.Helper
                     int headCellNum = head.Cells.Count;
                     if (headCellNum < 5)
                         break;
-                    int num = s.PhysicalNumberOfRows;
+                    int num = s.LastRowNum + 1;
                     string classInfoTmp = "";
                     for (int i = 1; i < num; i++)
                     {
@@ -641,7 +647,7 @@ namespace PelriTro.Helper
                             break;
                         }
                         IRow fRow = s.GetRow(i);
-                        if (fRow.Cells.Count < 5) continue;
+                        if (fRow == null || fRow.Cells.Count < 5) continue;
 
                         if (fRow.GetCell(0).CellType == CellType.Numeric
                             && fRow.GetCell(1).CellType == CellType.String

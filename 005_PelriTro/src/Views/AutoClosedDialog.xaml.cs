@@ -37,6 +37,7 @@ namespace PelriTro.Views
 
         void Dispatcher_Tick(object sender, EventArgs e)
         {
+            dispatcher.Stop();
             Close();
         }
     }

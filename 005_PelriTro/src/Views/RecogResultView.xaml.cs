@@ -141,12 +141,12 @@ namespace PelriTro.Views
                         // some.
                         for (int i = 0; i < recog.SourceCanvas.Children.Count; i++)
                         {
-                            // Every TextBox and Polygon on the canvas must carry a Tag. A null Tag
-                            // throws here, and the catch then ends drawing of the remaining items.
+                            // A TextBox or Polygon drawn for an item with no Id has a null Tag,
+                            // which is compared as null here; such pairs are never removed below.
                             if (recog.SourceCanvas.Children[i] is TextBox)
                             {
                                 TextBox temp = recog.SourceCanvas.Children[i] as TextBox;
-                                if (temp.Tag.ToString()==item.Id)
+                                if (temp.Tag?.ToString()==item.Id)
                                 {
                                     textlist.Add(temp);
                                 }   
@@ -154,7 +154,7 @@ namespace PelriTro.Views
                             if (recog.SourceCanvas.Children[i] is Polygon)
                             {
                                 Polygon temp = recog.SourceCanvas.Children[i] as Polygon;
-                                if (temp.Tag.ToString() == item.Id)
+                                if (temp.Tag?.ToString() == item.Id)
                                 {
                                     polygonlist.Add(temp);
                                 }
