@@ -26,6 +26,8 @@ namespace CmActiveService
             using (System.IO.Stream stream = new System.IO.MemoryStream())
             {
                 render2.WriteToStream(qrCode.Matrix, System.Drawing.Imaging.ImageFormat.Png, stream, new System.Drawing.Point(96, 96));
+                // Writing leaves the stream at its end; the decoder reads from the current position.
+                stream.Position = 0;
                 bitmapimage.BeginInit();
                 bitmapimage.StreamSource = stream;
                 // OnLoad reads the whole image at EndInit, which is required because the stream is
