@@ -18,10 +18,9 @@ namespace MControls.Behaviors
         {
             base.OnAttached();
 
+            // In markup the element is not yet in a window when this runs; the handler then looks
+            // the window up at the first press.
             _parentWindow = GetParentWindow(AssociatedObject);
-            // With no window at attach time (element not yet in a window), no handler is hooked up
-            // and dragging never works for this element.
-            if (_parentWindow == null) return;
 
             // Uses the preview event so the drag starts even when a child element handles the
             // mouse-down itself.
@@ -32,7 +31,9 @@ namespace MControls.Behaviors
         {
             // DragMove requires the left button to be down; it is only called from the
             // left-button-down handler.
-            _parentWindow.DragMove();
+            if (_parentWindow == null)
+                _parentWindow = GetParentWindow(AssociatedObject);
+            _parentWindow?.DragMove();
         }
 
         private static Window GetParentWindow(DependencyObject attachedElement)

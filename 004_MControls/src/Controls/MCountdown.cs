@@ -323,20 +323,21 @@ namespace MControls.Controls
         protected override void OnInitialized(EventArgs e)
         {
             base.OnInitialized(e);                                     
-            // SettingTime must hold an integer string by the end of initialization. This is the
-            // only place it is read as the start value, so later assignments from outside do not
-            // change what the countdown resets to.
-            originSettingTime = settingTime = Convert.ToInt32(this.SettingTime.ToString());
+            // SettingTime should hold an integer string by the end of initialization; other text,
+            // such as the empty default, starts from 0. This is the only place it is read as the
+            // start value, so later assignments from outside do not change what the countdown
+            // resets to.
+            originSettingTime = settingTime = int.TryParse(this.SettingTime, out int start) ? start : 0;
            
         }
 
         private void DispatcherTimer_Tick(object sender, EventArgs e)
         {
             // With a start value of 3, successive ticks show 2, 1, and then 0. The 0 is replaced
-            // by 3 within the same tick.
+            // by 3 within the same tick. A start value of 0 finishes on the first tick.
             settingTime--;
             this.SettingTime = settingTime.ToString();
-            if (settingTime == 0)
+            if (settingTime <= 0)
             {
                 // The count is restored before hiding and before the event is raised. Finished
                 // handlers therefore see the original value and can show the control again to
@@ -353,9 +354,9 @@ namespace MControls.Controls
         //控件可见性改变
         private void MCountdown_IsVisibleChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            // This checks the control's own Visibility, not the new IsVisible value. A change in
-            // an ancestor's visibility only starts the timer if this control is set to Visible.
-            if ((sender as MCountdown).Visibility == System.Windows.Visibility.Visible)
+            // IsVisible is false while this control or an ancestor is hidden, or once its window
+            // has closed, so the timer runs only while the count can be seen.
+            if ((bool)e.NewValue)
             {
                  dispatcherTimer.Start();//可见则开启计时器               
             }

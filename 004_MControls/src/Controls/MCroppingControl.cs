@@ -218,15 +218,18 @@ namespace MControls.Controls
 			MCroppingControl myControl = (MCroppingControl)d;
 			ContentPresenter parent = myControl.GetParent<ContentPresenter>(d);
 			// Positioning goes to the presenter, because Canvas.Left/Top only affect the Canvas's
-			// direct children.
-			Canvas.SetLeft(parent, (double)e.NewValue);
+			// direct children. Before the control is in a visual tree there is no presenter, and
+			// the value is only stored.
+			if (parent != null)
+				Canvas.SetLeft(parent, (double)e.NewValue);
 		}
 
 		private static void LeftTopPointYChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			MCroppingControl myControl = d as MCroppingControl;
 			ContentPresenter parent = myControl.GetParent<ContentPresenter>(d);
-			Canvas.SetTop(parent, (double)e.NewValue);
+			if (parent != null)
+				Canvas.SetTop(parent, (double)e.NewValue);
 		}
 
 		public override void OnApplyTemplate()
@@ -253,8 +256,8 @@ namespace MControls.Controls
 			if (radioButton != null && radioButton is RadioButton)
 			{
 				CheckRadioButton = radioButton as RadioButton;
-				// Template application always checks the radio button, whatever IsSelected holds.
-				CheckRadioButton.IsChecked = true;
+				// Template application gives the radio button the current IsSelected.
+				CheckRadioButton.IsChecked = IsSelected;
 			}
 
 			DependencyObject leftTopThumb = this.GetTemplateChild("LeftTopThumb");
@@ -400,7 +403,7 @@ namespace MControls.Controls
 
 		private void UpdateCanvasLeftWithLimit(double offsetX)
 		{
-			bool isSuccess = UpdateCanvasLeft(offsetX);
+			bool isSuccess = UpdateCanvasLeft(offsetX, isResize: true);
 			// Width is changed only after the left move succeeded, so a move blocked at the canvas
 			// border leaves the size alone.
 			if (isSuccess)
@@ -409,10 +412,10 @@ namespace MControls.Controls
 			}
 		}
 
-		private bool UpdateCanvasLeft(double offsetX)
+		private bool UpdateCanvasLeft(double offsetX, bool isResize)
 		{
-			// Rejects steps that would leave the width at or below thumbSize.
-			if (this.ActualWidth - thumbSize - offsetX <= 0)
+			// A resize rejects steps that would leave the width at or below thumbSize.
+			if (isResize && this.ActualWidth - thumbSize - offsetX <= 0)
 				return false;
 			ContentPresenter parent = GetParent<ContentPresenter>(this);
 			if (parent == null)
@@ -421,10 +424,10 @@ namespace MControls.Controls
 			// Canvas.Left is NaN until it is first set, and it is then treated as 0.
 			if (Double.IsNaN(presenterleft))
 				presenterleft = 0;
-			// The left edge may not reach 0, and the right edge, at the current width, may not
-			// reach the canvas width. A step that would cross either limit is dropped whole, not
-			// clamped.
-			if (presenterleft + offsetX <= 0 || (presenterleft + this.ActualWidth + offsetX) >= parentObject.ActualWidth)
+			// The left edge may not reach 0, and in a move the right edge, at the current width,
+			// may not reach the canvas width; a resize keeps the right edge where it is. A step
+			// that would cross a limit is dropped whole, not clamped.
+			if (presenterleft + offsetX <= 0 || (!isResize && (presenterleft + this.ActualWidth + offsetX) >= parentObject.ActualWidth))
 				return false;
 			double newLeft = presenterleft + offsetX;
 			Canvas.SetLeft(parent, newLeft);
@@ -435,16 +438,16 @@ namespace MControls.Controls
 
 		private void UpdateCanvasTopWithLimit(double offsetY)
 		{
-			bool isSuccess = UpdateCanvasTop(offsetY);
+			bool isSuccess = UpdateCanvasTop(offsetY, isResize: true);
 			if (isSuccess)
 			{
 				UpdateHeight(offsetY, isAdd: false);
 			}
 		}
 
-		private bool UpdateCanvasTop(double offsetY)
+		private bool UpdateCanvasTop(double offsetY, bool isResize)
 		{
-			if (this.ActualHeight - thumbSize - offsetY <= 0)
+			if (isResize && this.ActualHeight - thumbSize - offsetY <= 0)
 				return false;
 			ContentPresenter parent = GetParent<ContentPresenter>(this);
 			if (parent == null)
@@ -452,7 +455,7 @@ namespace MControls.Controls
 			double presenterTop = Canvas.GetTop(parent);
 			if (Double.IsNaN(presenterTop))
 				presenterTop = 0;
-			if (presenterTop + offsetY <= 0 || (presenterTop + this.ActualHeight + offsetY >= parentObject.ActualHeight))
+			if (presenterTop + offsetY <= 0 || (!isResize && presenterTop + this.ActualHeight + offsetY >= parentObject.ActualHeight))
 				return false;
 			double newTop = presenterTop + offsetY;
 			Canvas.SetTop(parent, newTop);
@@ -479,8 +482,8 @@ namespace MControls.Controls
 					double offsetY = nowPoint.Y - startPoint.Y;
 					// The axes are checked separately, so the frame can still slide along an edge
 					// that blocks the other axis.
-					UpdateCanvasLeft(offsetX);
-					UpdateCanvasTop(offsetY);
+					UpdateCanvasLeft(offsetX, isResize: false);
+					UpdateCanvasTop(offsetY, isResize: false);
 					// The start point advances even when a move was rejected. Pointer travel past
 					// an edge is therefore discarded rather than accumulated.
 					startPoint = nowPoint;
@@ -506,15 +509,14 @@ namespace MControls.Controls
 
 		private T GetParent<T>(DependencyObject dependencyObject) where T : DependencyObject
 		{
-			// Callers rely on an ancestor of type T existing. Reaching the root passes null to
-			// VisualTreeHelper.GetParent, which throws.
+			// Reaching the root without an ancestor of type T gives null.
 			DependencyObject parentObject = VisualTreeHelper.GetParent(dependencyObject);
 			if(parentObject!=null&&parentObject is T)
 			{
 				return parentObject as T ;
 			}
 			else 
-				return GetParent<T>(parentObject);
+				return parentObject == null ? null : GetParent<T>(parentObject);
 		}
 		protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
 		{

@@ -63,18 +63,17 @@ namespace MControls.Controls
         private static void SelectTextBrushOpacityChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             RenameTextBox sender = d as RenameTextBox;
-            // Assigns the new value back to the same property; equal values raise no further
-            // change, so this does not recurse, and the opacity is never applied to SelectionBrush
-            // here.
-            sender.SelectTextBrushOpacity = Convert.ToDouble(e.NewValue.ToString());
+            // Copies the value into TextBox.SelectionOpacity, the opacity the selection is painted
+            // with.
+            sender.SelectionOpacity = Convert.ToDouble(e.NewValue.ToString());
         }
 
         private static void IsEditableChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
 
-            // Runs on every change of IsEditable, including a change back to false, so each change
-            // focuses the box and reselects the name part.
-            if (e.NewValue is bool newValue)
+            // Only a change to true focuses the box and selects the name part; ending the edit
+            // leaves focus where it is.
+            if (e.NewValue is bool newValue && newValue)
             {
                 RenameTextBox sender = d as RenameTextBox;
                 sender.Focus();

@@ -9,14 +9,13 @@ namespace MControls.Controls
     public class TimingButton : Button
     {
         /// <summary>
-        /// These fields are static, so every TimingButton in the process shares one timer, one
-        /// countdown and one remembered address; two buttons would interfere with each other.
+        /// Each TimingButton has its own timer, countdown and remembered address, so two buttons
+        /// count down without touching each other.
         /// </summary>
-        private static bool isTiming = false;
-        private static int i = 60;
-        private static System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
-        private static ValidType type = ValidType.Phone;
-        private static string prewValidNumber = "";
+        private bool isTiming = false;
+        private int i = 60;
+        private System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
+        private string prewValidNumber = "";
 
         private static PropertyChangedCallback validstringCallback = new PropertyChangedCallback(OnValidStringChanged);
         private static PropertyChangedCallback startTimingCallback = new PropertyChangedCallback(OnStartTimingChanged);
@@ -81,32 +80,32 @@ namespace MControls.Controls
 
         private static void OnStartTimingChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            TimingButton button = d as TimingButton;
             if (Convert.ToBoolean(e.NewValue))
             {
-                timer.Stop();
+                button.timer.Stop();
                 // Restarting resets the count, so setting StartTiming true again begins a fresh
                 // 60-second countdown.
-                i = 60;
-                timer.Start();
-                isTiming = true;
+                button.i = 60;
+                button.timer.Start();
+                button.isTiming = true;
             }
             else
             {
-                timer.Stop();
-                i = 60;
-                isTiming = false;
+                button.timer.Stop();
+                button.i = 60;
+                button.isTiming = false;
             }
         }
 
         private static void OnValidStringChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            // A null ValidString would throw here, since ToString is called before the empty
-            // check.
-            if (!string.IsNullOrEmpty(e.NewValue.ToString()))
+            // A null ValidString counts as empty.
+            if (!string.IsNullOrEmpty(e.NewValue as string))
             {
-                // Uses the type copied in OnInitialized, so changing ValidType after
-                // initialisation does not change the pattern used.
-                switch (type)
+                // ValidType is read at each change, so one set later or by a binding applies to
+                // the next value checked.
+                switch ((d as TimingButton).ValidType)
                 {
                     case ValidType.Phone:
                         ValidInputString(d, e, "^\\d+$");
@@ -131,18 +130,18 @@ namespace MControls.Controls
 
             // A valid value equal to the last accepted one disables the button, so the same number
             // cannot be accepted twice in a row.
-            if (Regex.IsMatch(e.NewValue.ToString(), pattern) && prewValidNumber != e.NewValue.ToString())
+            if (Regex.IsMatch(e.NewValue.ToString(), pattern) && sender.prewValidNumber != e.NewValue.ToString())
             {
-                prewValidNumber = e.NewValue.ToString();
+                sender.prewValidNumber = e.NewValue.ToString();
                 sender.IsEnabled = true;
                 // Entering a new valid value during a countdown cancels it and restores the send
                 // text, so a code can go to the new address at once.
-                if (isTiming)
+                if (sender.isTiming)
                 {
                     sender.Content = sender.SendString;
-                    timer.Stop();
-                    i = 60;
-                    isTiming = false;
+                    sender.timer.Stop();
+                    sender.i = 60;
+                    sender.isTiming = false;
                     sender.StartTiming = false;
                 }
             }
@@ -157,27 +156,23 @@ namespace MControls.Controls
         {
             base.OnInitialized(e);
             this.IsEnabled = false;
-            // Replaces the shared timer; the previous instance's Tick handler stays on the old
-            // timer, which is no longer started.
             timer = null;
             timer = new System.Windows.Threading.DispatcherTimer();
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += new EventHandler(Timer_Tick);
             prewValidNumber = "";
-            // Captures ValidType when initialised; later bindings to ValidType do not reach the
-            // shared type field.
-            type = ValidType;
         }
 
         private void Timer_Tick(object sender, EventArgs e)
         {
             // Counts 60 down to 0 at one tick per second, then re-enables the button on the tick
-            // after showing "(1)", about 61 seconds in all.
+            // after showing "(1)", about 61 seconds in all. It is enabled only if the box still
+            // holds the last valid value; other input entered meanwhile keeps it disabled.
             if (i == 0)
             {
                 timer.Stop();
                 i = 60;
-                this.IsEnabled = true;
+                this.IsEnabled = ValidString == prewValidNumber;
                 this.Content = SendString;
                 isTiming = false;
                 StartTiming = false;
