@@ -50,8 +50,8 @@ namespace Active
                 }
                 else
                 {
-                    SignOutWindow aw = new SignOutWindow();
-                    aw.Show();
+                    SignOutWindow signOutWindow = new SignOutWindow();
+                    signOutWindow.Show();
                 }
 
             }

@@ -1,7 +1,5 @@
 namespace Active.Model
 {
-	using System;
-
 	public class StartupParamModel
 	{
 		public string CommpanyName { get; set; }
@@ -13,8 +11,8 @@ namespace Active.Model
 		public bool IsActive { get; set; }
 
 		/// <summary>
-		/// Value is read at once, so this is one shared instance created with the type.
+		/// One shared instance, created with the type.
 		/// </summary>
-		public static StartupParamModel Instance = new Lazy<StartupParamModel>(() => new StartupParamModel()).Value;
+		public static StartupParamModel Instance = new StartupParamModel();
 	}
 }
