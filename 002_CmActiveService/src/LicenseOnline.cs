@@ -61,7 +61,7 @@ namespace CmActiveService
 
         System.Windows.Media.Imaging.BitmapImage ILicenseOnline.GetQrCode(string url)
         {
-            return ORCodeHelper.CreateQRCodeByBitmapImage(url);
+            return QRCodeHelper.CreateQRCodeByBitmapImage(url);
         }
 
     }

@@ -5,7 +5,7 @@ using System.Windows.Media.Imaging;
 
 namespace CmActiveService
 {
-    public class ORCodeHelper
+    public class QRCodeHelper
     {
         /// <summary>
         /// 将URL转为 BitmapImage 的二维码图片
@@ -21,11 +21,11 @@ namespace CmActiveService
             // same URL.
             QrEncoder encoder = new QrEncoder(ErrorCorrectionLevel.H);
             QrCode qrCode = encoder.Encode(content);
-            var render2 = new GraphicsRenderer(new FixedModuleSize(moduleSize, QuietZoneModules.Two), Brushes.Black, Brushes.White);
+            var renderer = new GraphicsRenderer(new FixedModuleSize(moduleSize, QuietZoneModules.Two), Brushes.Black, Brushes.White);
             BitmapImage bitmapimage = new BitmapImage();
             using (System.IO.Stream stream = new System.IO.MemoryStream())
             {
-                render2.WriteToStream(qrCode.Matrix, System.Drawing.Imaging.ImageFormat.Png, stream, new System.Drawing.Point(96, 96));
+                renderer.WriteToStream(qrCode.Matrix, System.Drawing.Imaging.ImageFormat.Png, stream, new System.Drawing.Point(96, 96));
                 // Writing leaves the stream at its end; the decoder reads from the current position.
                 stream.Position = 0;
                 bitmapimage.BeginInit();
