@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -73,7 +74,7 @@ namespace CmContract
 		/// </summary>
 		/// <param name="windowName"></param>
 		/// <returns></returns>
-		nint CreateAndSetMain(string windowName);
+		IntPtr CreateAndSetMain(string windowName);
 
 		/// <summary>
 		/// 显示窗口
