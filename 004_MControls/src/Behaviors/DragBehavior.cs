@@ -24,10 +24,10 @@ namespace MControls.Behaviors
 
             // Uses the preview event so the drag starts even when a child element handles the
             // mouse-down itself.
-            AssociatedObject.PreviewMouseLeftButtonDown += _associatedObject_MouseLeftButtonDown;
+            AssociatedObject.PreviewMouseLeftButtonDown += AssociatedObject_PreviewMouseLeftButtonDown;
         }
 
-        private void _associatedObject_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        private void AssociatedObject_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // DragMove requires the left button to be down; it is only called from the
             // left-button-down handler.
@@ -47,7 +47,7 @@ namespace MControls.Behaviors
         /// </summary>
         protected override void OnDetaching()
         {
-            AssociatedObject.PreviewMouseLeftButtonDown -= _associatedObject_MouseLeftButtonDown;
+            AssociatedObject.PreviewMouseLeftButtonDown -= AssociatedObject_PreviewMouseLeftButtonDown;
             _parentWindow = null;
         }
     }

@@ -311,8 +311,6 @@ namespace MControls.Controls
         {
             // Starting hidden keeps the timer stopped until a caller shows the control.
             this.Visibility = Visibility.Hidden;
-            if (dispatcherTimer == null)
-                dispatcherTimer = new DispatcherTimer();
             // The one-second interval is what makes SettingTime count whole seconds.
             dispatcherTimer.Interval = TimeSpan.FromSeconds(1);
             dispatcherTimer.Tick += DispatcherTimer_Tick;

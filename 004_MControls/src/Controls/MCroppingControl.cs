@@ -32,7 +32,7 @@ namespace MControls.Controls
 		private System.Windows.Controls.Primitives.Thumb CenterBottomThumb;
 		private System.Windows.Controls.Primitives.Thumb RightCenterThumb;
 		private System.Windows.Controls.Primitives.Thumb RightTopThumb;
-		private System.Windows.Controls.Primitives.Thumb RightBottomThumb { get; set; }
+		private System.Windows.Controls.Primitives.Thumb RightBottomThumb;
 		
 		/// <summary>
 		/// Handle edge length, and also the smallest width or height a resize may leave.
@@ -40,7 +40,7 @@ namespace MControls.Controls
 		/// </summary>
 		private double thumbSize = 10;
 		private bool isDragMode = false;
-		private Canvas parentObject;
+		private Canvas parentCanvas;
 		private Point startPoint;
 		
 		public static readonly DependencyProperty LeftTopPointXProperty = DependencyProperty.Register(
@@ -59,7 +59,7 @@ namespace MControls.Controls
 		/// Defaults to selected, matching the radio button that template application checks.
 		/// </summary>
 		public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register(
-			"IsSelected", typeof(bool), typeof(MCroppingControl), new PropertyMetadata(true, new PropertyChangedCallback(IsSelectedProperChanged)));
+			"IsSelected", typeof(bool), typeof(MCroppingControl), new PropertyMetadata(true, new PropertyChangedCallback(IsSelectedChanged)));
 
 		public int LineSize
 		{
@@ -94,7 +94,7 @@ namespace MControls.Controls
 		{
 			this.Loaded += MCroppingControl_Loaded;
 		}
-		private static void IsSelectedProperChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+		private static void IsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			MCroppingControl c = d as MCroppingControl;
 			// Before the template is applied there is no radio button to sync, so the change is
@@ -210,7 +210,7 @@ namespace MControls.Controls
 			this.Focus();
 			// The Canvas is found once. Drag and resize limits are measured against its
 			// ActualWidth and ActualHeight.
-			parentObject = GetParent<Canvas>(sender as DependencyObject);
+			parentCanvas = GetParent<Canvas>(sender as DependencyObject);
 		}
 
 		private static void LeftTopPointXChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -274,11 +274,11 @@ namespace MControls.Controls
 				LeftCenterThumb.DragDelta += new DragDeltaEventHandler(LeftCenterThumb_DragDelta);
 			}
 
-			DependencyObject LeftBottomThumb = this.GetTemplateChild("LeftBottomThumb");
-			if (LeftBottomThumb != null)
+			DependencyObject leftBottomThumb = this.GetTemplateChild("LeftBottomThumb");
+			if (leftBottomThumb != null)
 			{
-				this.LeftBottomThumb = LeftBottomThumb as Thumb;
-				this.LeftBottomThumb.DragDelta += new DragDeltaEventHandler(LeftBottomThumb_DragDelta);
+				LeftBottomThumb = leftBottomThumb as Thumb;
+				LeftBottomThumb.DragDelta += new DragDeltaEventHandler(LeftBottomThumb_DragDelta);
 			}
 
 			DependencyObject centerTopThumb = this.GetTemplateChild("CenterTopThumb");
@@ -374,7 +374,7 @@ namespace MControls.Controls
 			if (isAdd)
 			{
 				if (this.ActualWidth - thumbSize > (0 - offsetW) &&
-						 LeftTopPointX + this.ActualWidth + offsetW <= parentObject.ActualWidth)
+						 LeftTopPointX + this.ActualWidth + offsetW <= parentCanvas.ActualWidth)
 					this.Width = this.ActualWidth + offsetW;
 			}
 			else
@@ -391,7 +391,7 @@ namespace MControls.Controls
 			if (isAdd)
 			{
 				if (this.ActualHeight - thumbSize > (0 - offsetH) &&
-						 LeftTopPointY + this.ActualHeight + offsetH <= parentObject.ActualHeight)
+						 LeftTopPointY + this.ActualHeight + offsetH <= parentCanvas.ActualHeight)
 					this.Height = this.ActualHeight + offsetH;
 			}
 			else
@@ -427,7 +427,7 @@ namespace MControls.Controls
 			// The left edge may not reach 0, and in a move the right edge, at the current width,
 			// may not reach the canvas width; a resize keeps the right edge where it is. A step
 			// that would cross a limit is dropped whole, not clamped.
-			if (presenterleft + offsetX <= 0 || (!isResize && (presenterleft + this.ActualWidth + offsetX) >= parentObject.ActualWidth))
+			if (presenterleft + offsetX <= 0 || (!isResize && (presenterleft + this.ActualWidth + offsetX) >= parentCanvas.ActualWidth))
 				return false;
 			double newLeft = presenterleft + offsetX;
 			Canvas.SetLeft(parent, newLeft);
@@ -455,7 +455,7 @@ namespace MControls.Controls
 			double presenterTop = Canvas.GetTop(parent);
 			if (Double.IsNaN(presenterTop))
 				presenterTop = 0;
-			if (presenterTop + offsetY <= 0 || (!isResize && presenterTop + this.ActualHeight + offsetY >= parentObject.ActualHeight))
+			if (presenterTop + offsetY <= 0 || (!isResize && presenterTop + this.ActualHeight + offsetY >= parentCanvas.ActualHeight))
 				return false;
 			double newTop = presenterTop + offsetY;
 			Canvas.SetTop(parent, newTop);
@@ -473,11 +473,11 @@ namespace MControls.Controls
 
 		private void MainBorder_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (parentObject != null)
+			if (parentCanvas != null)
 			{
 				if (e.LeftButton == MouseButtonState.Pressed && isDragMode)
 				{
-					Point nowPoint = e.GetPosition(parentObject);
+					Point nowPoint = e.GetPosition(parentCanvas);
 					double offsetX = nowPoint.X - startPoint.X;
 					double offsetY = nowPoint.Y - startPoint.Y;
 					// The axes are checked separately, so the frame can still slide along an edge
@@ -493,12 +493,12 @@ namespace MControls.Controls
 
 		private void MainBorder_MouseDown(object sender, MouseButtonEventArgs e)
 		{
-			if (parentObject != null)
+			if (parentCanvas != null)
 			{
 				UIElement element = sender as UIElement;
 				// Capture keeps MouseMove arriving when a fast drag leaves the border area.
 				element.CaptureMouse();
-				startPoint = e.GetPosition(parentObject);
+				startPoint = e.GetPosition(parentCanvas);
 				isDragMode = true;
 				CheckRadioButton.IsChecked = true;
 				this.Focus();

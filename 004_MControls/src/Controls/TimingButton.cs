@@ -13,11 +13,11 @@ namespace MControls.Controls
         /// count down without touching each other.
         /// </summary>
         private bool isTiming = false;
-        private int i = 60;
+        private int remainingSeconds = 60;
         private System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
-        private string prewValidNumber = "";
+        private string previousValidString = "";
 
-        private static PropertyChangedCallback validstringCallback = new PropertyChangedCallback(OnValidStringChanged);
+        private static PropertyChangedCallback validStringCallback = new PropertyChangedCallback(OnValidStringChanged);
         private static PropertyChangedCallback startTimingCallback = new PropertyChangedCallback(OnStartTimingChanged);
         /// <summary>
         /// 校验类型【Phone，Email】
@@ -56,7 +56,7 @@ namespace MControls.Controls
         /// 验证字符串（电话号码或者邮箱）
         /// </summary>
         public static readonly DependencyProperty ValidStringProperty =
-            DependencyProperty.Register("ValidString", typeof(string), typeof(TimingButton), new PropertyMetadata("", validstringCallback));
+            DependencyProperty.Register("ValidString", typeof(string), typeof(TimingButton), new PropertyMetadata("", validStringCallback));
         public string ValidString
         {
             get { return (string)GetValue(ValidStringProperty); }
@@ -86,14 +86,14 @@ namespace MControls.Controls
                 button.timer.Stop();
                 // Restarting resets the count, so setting StartTiming true again begins a fresh
                 // 60-second countdown.
-                button.i = 60;
+                button.remainingSeconds = 60;
                 button.timer.Start();
                 button.isTiming = true;
             }
             else
             {
                 button.timer.Stop();
-                button.i = 60;
+                button.remainingSeconds = 60;
                 button.isTiming = false;
             }
         }
@@ -130,9 +130,9 @@ namespace MControls.Controls
 
             // A valid value equal to the last accepted one disables the button, so the same number
             // cannot be accepted twice in a row.
-            if (Regex.IsMatch(e.NewValue.ToString(), pattern) && sender.prewValidNumber != e.NewValue.ToString())
+            if (Regex.IsMatch(e.NewValue.ToString(), pattern) && sender.previousValidString != e.NewValue.ToString())
             {
-                sender.prewValidNumber = e.NewValue.ToString();
+                sender.previousValidString = e.NewValue.ToString();
                 sender.IsEnabled = true;
                 // Entering a new valid value during a countdown cancels it and restores the send
                 // text, so a code can go to the new address at once.
@@ -140,7 +140,7 @@ namespace MControls.Controls
                 {
                     sender.Content = sender.SendString;
                     sender.timer.Stop();
-                    sender.i = 60;
+                    sender.remainingSeconds = 60;
                     sender.isTiming = false;
                     sender.StartTiming = false;
                 }
@@ -156,11 +156,10 @@ namespace MControls.Controls
         {
             base.OnInitialized(e);
             this.IsEnabled = false;
-            timer = null;
             timer = new System.Windows.Threading.DispatcherTimer();
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += new EventHandler(Timer_Tick);
-            prewValidNumber = "";
+            previousValidString = "";
         }
 
         private void Timer_Tick(object sender, EventArgs e)
@@ -168,20 +167,20 @@ namespace MControls.Controls
             // Counts 60 down to 0 at one tick per second, then re-enables the button on the tick
             // after showing "(1)", about 61 seconds in all. It is enabled only if the box still
             // holds the last valid value; other input entered meanwhile keeps it disabled.
-            if (i == 0)
+            if (remainingSeconds == 0)
             {
                 timer.Stop();
-                i = 60;
-                this.IsEnabled = ValidString == prewValidNumber;
+                remainingSeconds = 60;
+                this.IsEnabled = ValidString == previousValidString;
                 this.Content = SendString;
                 isTiming = false;
                 StartTiming = false;
             }
             else
             {
-                this.Content = ResendString + "(" + i.ToString() + ")";
+                this.Content = ResendString + "(" + remainingSeconds.ToString() + ")";
                 this.IsEnabled = false;
-                i--;
+                remainingSeconds--;
             }
         }
     }
