@@ -1,6 +1,7 @@
 using MToolkit.Log;
 using System.Threading;
 using System.Windows;
+using PelriTro.Consts;
 using PelriTro.Helper;
 using PelriTro.Views;
 
@@ -42,8 +43,8 @@ namespace PelriTro
             LanguageSetHelper.LoadCurrentLanguage(first: true);
             DynamicHelper.LoadSkin();
 
-            string ClassName = LastSettingHelper.ReadValue<string>("ClassName");
-            int charge = FaceRecogHelper.Face_init(ClassName);
+            string className = LastSettingHelper.ReadValue<string>(LastSettingKey.ClassName);
+            int charge = FaceRecogHelper.Face_init(className);
             LogHelper.LogInfo("Load facerecog dll :" + charge);
         }
     }

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using PelriTro.Generic;
 using PelriTro.Models;
 
 namespace PelriTro.Helper
@@ -107,7 +108,7 @@ namespace PelriTro.Helper
                 CloseHandle(vHandle);
                 return false;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return true;
             }
@@ -138,7 +139,7 @@ namespace PelriTro.Helper
                 ICellStyle style = workBook.CreateCellStyle();
                 // The fill colour is a palette index, and it shows only because the fill pattern
                 // below is solid.
-                style.FillForegroundColor = 34;
+                style.FillForegroundColor = HSSFColor.Yellow.Index2;
                 style.FillPattern = FillPattern.SolidForeground;
                 style.VerticalAlignment = VerticalAlignment.Center;
                 IFont font = workBook.CreateFont();
@@ -169,13 +170,13 @@ namespace PelriTro.Helper
         /// <summary>
         ///     把结果数据添加到报表文件
         /// </summary>
-        public bool AppendExcel(string path, string sheetName, string calssName, int allCount, int randomSelectCount, int singinCount, string unSigninInfo, string folderImage, ref string error)
+        public bool AppendExcel(string path, string sheetName, string className, int allCount, int randomSelectCount, int signinCount, string unSigninInfo, string folderImage, ref string error)
         {
             try
             {
                 if (string.IsNullOrEmpty(path))
                 {
-                    error = LanguageHelper.CurrentPackage["Key_EmptyPathTip"];
+                    error = LanguageHelper.CurrentPackage[GenericKey.Key_EmptyPathTip];
                     return false;
                 }
 
@@ -230,7 +231,7 @@ namespace PelriTro.Helper
                 int lastRowNum = sheet.LastRowNum + 1;
                 IRow row = sheet.CreateRow(lastRowNum);
                 ICell cell0 = row.CreateCell(0);
-                cell0.SetCellValue(calssName);
+                cell0.SetCellValue(className);
                 // This changes the style object the new cell already has, not a copy, so other
                 // cells that share that style change with it.
                 cell0.CellStyle.WrapText = true;
@@ -255,7 +256,7 @@ namespace PelriTro.Helper
                 cell3.CellStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 ICell cell4 = row.CreateCell(4);
-                cell4.SetCellValue(singinCount);
+                cell4.SetCellValue(signinCount);
                 cell4.CellStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 ICell cell5 = row.CreateCell(5);
@@ -274,9 +275,9 @@ namespace PelriTro.Helper
                     cstyle.SetFont(cFont);
                     ICell cell6 = row.CreateCell(6);
                     cell6.SetCellValue(folderImage);
-                    HSSFHyperlink URL1 = new HSSFHyperlink(HyperlinkType.Url);
-                    URL1.Address = folderImage;
-                    cell6.Hyperlink = URL1;
+                    HSSFHyperlink hyperlink = new HSSFHyperlink(HyperlinkType.Url);
+                    hyperlink.Address = folderImage;
+                    cell6.Hyperlink = hyperlink;
                     cell6.CellStyle = cstyle;
                 }
 
@@ -332,7 +333,7 @@ namespace PelriTro.Helper
                 ISheet s = workbook.GetSheetAt(0);
                 string className = "";
                 string faceDbFullPath = "";
-                double cla_serialno = 0;
+                double classSerialNo = 0;
                 int num = s.LastRowNum + 1;
                 // Row 0 is the header, so the search starts at 1, and blank rows and rows with fewer
                 // than five cells are skipped.
@@ -349,17 +350,17 @@ namespace PelriTro.Helper
                             && !string.IsNullOrEmpty(fRow.GetCell(1).StringCellValue)
                             && !string.IsNullOrEmpty(fRow.GetCell(2).StringCellValue))
                         {
-                            string serarchClassInfo = fRow.GetCell(1).StringCellValue + fRow.GetCell(2).StringCellValue + "_" + fRow.GetCell(0).NumericCellValue;
+                            string searchClassInfo = fRow.GetCell(1).StringCellValue + fRow.GetCell(2).StringCellValue + "_" + fRow.GetCell(0).NumericCellValue;
                             // When a base class is set, only a row whose key matches it may supply
                             // the class columns for the new student.
-                            if (!string.IsNullOrEmpty(DataBaseHelper.Instance.BaseClassInfo.BaseClassInfo) && DataBaseHelper.Instance.BaseClassInfo.BaseClassInfo != serarchClassInfo)
+                            if (!string.IsNullOrEmpty(DataBaseHelper.Instance.BaseClassInfo.BaseClassInfo) && DataBaseHelper.Instance.BaseClassInfo.BaseClassInfo != searchClassInfo)
                             {
                                 continue;
                             }
 
                             if (fRow.GetCell(3).CellType == CellType.Numeric)
                             {
-                                cla_serialno = fRow.GetCell(0).NumericCellValue;
+                                classSerialNo = fRow.GetCell(0).NumericCellValue;
                                 className = fRow.GetCell(1).StringCellValue;
                                 faceDbFullPath = fRow.GetCell(2).StringCellValue;
                                 // The first row that passes every test supplies the class columns;
@@ -379,30 +380,30 @@ namespace PelriTro.Helper
 
 
                 IRow newRow = s.CreateRow(sheetRowCount);
-                ICell c0 = newRow.CreateCell(0);
-                c0.SetCellValue(cla_serialno);
-                c0.CellStyle.VerticalAlignment = VerticalAlignment.Center;
-                c0.CellStyle.Alignment = HorizontalAlignment.Center;
+                ICell cell0 = newRow.CreateCell(0);
+                cell0.SetCellValue(classSerialNo);
+                cell0.CellStyle.VerticalAlignment = VerticalAlignment.Center;
+                cell0.CellStyle.Alignment = HorizontalAlignment.Center;
 
-                ICell c12 = newRow.CreateCell(1);
-                c12.SetCellValue(className);
-                c12.CellStyle.VerticalAlignment = VerticalAlignment.Center;
-                c12.CellStyle.Alignment = HorizontalAlignment.Center;
+                ICell cell1 = newRow.CreateCell(1);
+                cell1.SetCellValue(className);
+                cell1.CellStyle.VerticalAlignment = VerticalAlignment.Center;
+                cell1.CellStyle.Alignment = HorizontalAlignment.Center;
 
-                ICell c3 = newRow.CreateCell(2);
-                c3.SetCellValue(faceDbFullPath);
-                c3.CellStyle.VerticalAlignment = VerticalAlignment.Center;
-                c3.CellStyle.Alignment = HorizontalAlignment.Center;
+                ICell cell2 = newRow.CreateCell(2);
+                cell2.SetCellValue(faceDbFullPath);
+                cell2.CellStyle.VerticalAlignment = VerticalAlignment.Center;
+                cell2.CellStyle.Alignment = HorizontalAlignment.Center;
 
-                ICell c1 = newRow.CreateCell(3);
-                c1.SetCellValue(studentId);
-                c1.CellStyle.VerticalAlignment = VerticalAlignment.Center;
-                c1.CellStyle.Alignment = HorizontalAlignment.Center;
+                ICell cell3 = newRow.CreateCell(3);
+                cell3.SetCellValue(studentId);
+                cell3.CellStyle.VerticalAlignment = VerticalAlignment.Center;
+                cell3.CellStyle.Alignment = HorizontalAlignment.Center;
 
-                ICell c2 = newRow.CreateCell(4);
-                c2.SetCellValue(studentName);
-                c2.CellStyle.VerticalAlignment = VerticalAlignment.Center;
-                c2.CellStyle.Alignment = HorizontalAlignment.Center;
+                ICell cell4 = newRow.CreateCell(4);
+                cell4.SetCellValue(studentName);
+                cell4.CellStyle.VerticalAlignment = VerticalAlignment.Center;
+                cell4.CellStyle.Alignment = HorizontalAlignment.Center;
 
                 s.AutoSizeColumn(0);
                 s.AutoSizeColumn(1);
@@ -602,7 +603,7 @@ namespace PelriTro.Helper
                     // on returns null, so callers must handle both.
                     if (FileIsOpen(filePath))
                     {
-                        error = LanguageHelper.CurrentPackage["Key_FileOpenedTip"];
+                        error = LanguageHelper.CurrentPackage[GenericKey.Key_FileOpenedTip];
                         return faceResultList;
                     }
                     using (FileStream fs = File.OpenRead(filePath))
