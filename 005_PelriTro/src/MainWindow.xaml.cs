@@ -40,10 +40,10 @@ namespace PelriTro
             string languageKey = ConfigHelper.GetValueByKey("SelectedLanguageKey");
             var languages = new List<LanguageItemModel> { new LanguageItemModel("zh-CN", "中文"), new LanguageItemModel("en-US", "English") };
             languages.ForEach(item => item.IsChecked = item.Key == languageKey);
-            this.Setting.cb.DisplayMemberPath = nameof(LanguageItemModel.Display);
-            this.Setting.cb.ItemsSource = languages;
-            this.Setting.cb.SelectedItem = languages.FirstOrDefault(item => item.IsChecked);
-            this.Setting.FoladerTB.Text = LastSettingHelper.ReadValue<string>(LastSettingKey.RecogSavePath);
+            this.Setting.LanguageCB.DisplayMemberPath = nameof(LanguageItemModel.Display);
+            this.Setting.LanguageCB.ItemsSource = languages;
+            this.Setting.LanguageCB.SelectedItem = languages.FirstOrDefault(item => item.IsChecked);
+            this.Setting.FolderTB.Text = LastSettingHelper.ReadValue<string>(LastSettingKey.RecogSavePath);
         }
 
         private static string Tip(string key)
@@ -182,8 +182,8 @@ namespace PelriTro
             List<StudentModel> picked = students.OrderBy(student => random.Next()).Take(LastSettingHelper.ReadValue<int>(LastSettingKey.CheckCount)).ToList();
             randomSelectCount = picked.Count;
             var window = new RandomResultWindow { Owner = this };
-            window.listView1.ItemsSource = picked.Where(IsSigned).ToList();
-            window.listView2.ItemsSource = picked.Where(student => !IsSigned(student)).ToList();
+            window.SignedListView.ItemsSource = picked.Where(IsSigned).ToList();
+            window.UnsignedListView.ItemsSource = picked.Where(student => !IsSigned(student)).ToList();
             window.Show();
         }
 

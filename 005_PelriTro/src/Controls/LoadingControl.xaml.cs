@@ -39,7 +39,7 @@ namespace PelriTro.Controls
         private void LoadingControl_Loaded(object sender, RoutedEventArgs e)
         {
             //子控件数量是0，则设置动画
-            if (AnimationGird.Children.Count == 0)
+            if (AnimationGrid.Children.Count == 0)
                 SetAnimation();
         }
 
@@ -56,7 +56,7 @@ namespace PelriTro.Controls
             // A centre origin makes the image spin in place rather than around its top-left
             // corner.
             img.RenderTransformOrigin = new Point(0.5, 0.5);
-            AnimationGird.Children.Add(img);
+            AnimationGrid.Children.Add(img);
             // Every image made here reuses the same transform and animation objects. Callers check
             // that the grid is empty first, so only one image spins.
             img.RenderTransform = rt_FanRotate;
@@ -126,7 +126,7 @@ namespace PelriTro.Controls
 
                 // The image is rebuilt only when hiding has cleared the grid or Loaded has not yet
                 // run.
-                if (LoadingCtrol.AnimationGird.Children.Count == 0)
+                if (LoadingCtrol.AnimationGrid.Children.Count == 0)
                 {
                     LoadingCtrol.SetAnimation();
                 }
@@ -138,7 +138,7 @@ namespace PelriTro.Controls
                 LoadingCtrol.Visibility = Visibility.Collapsed;
                 #region 每次隐藏都清除资源，若不清除，就会引起性能问题
                 // The image leaves the tree here, and the next show builds a fresh one.
-                LoadingCtrol.AnimationGird.Children.Clear();
+                LoadingCtrol.AnimationGrid.Children.Clear();
                 #endregion
             }
         }
@@ -174,7 +174,7 @@ namespace PelriTro.Controls
         {
             LoadingControl LoadingCtrol = d as LoadingControl;
             // A null value clears the details instead of throwing.
-            LoadingCtrol.DeatilsText.Text = e.NewValue == null ? string.Empty : e.NewValue.ToString();
+            LoadingCtrol.DetailsText.Text = e.NewValue == null ? string.Empty : e.NewValue.ToString();
         }
         #endregion
         #endregion

@@ -50,9 +50,9 @@ namespace PelriTro.Controls
         /// until IsShow is set to true.
         /// </summary>
         public static readonly DependencyProperty IsShowProperty = DependencyProperty.Register("IsShow", typeof(bool), typeof(LoadingImage),
-           new FrameworkPropertyMetadata(IsLoadingChanged));
+           new FrameworkPropertyMetadata(IsShowChanged));
 
-        private static void IsLoadingChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void IsShowChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             LoadingImage LoadingImg = d as LoadingImage;
             bool isshow = (bool)e.NewValue;

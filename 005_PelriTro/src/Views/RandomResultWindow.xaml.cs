@@ -14,13 +14,13 @@ namespace PelriTro.Views
             // style, and both lists always share one style.
             if (App.ProductName.ToLower() == "pelritro")
             {
-                this.listView1.ItemContainerStyle = (Style)Application.Current.Resources["3D_RandomSelectItem"];
-                this.listView2.ItemContainerStyle = (Style)Application.Current.Resources["3D_RandomSelectItem"];
+                this.SignedListView.ItemContainerStyle = (Style)Application.Current.Resources["3D_RandomSelectItem"];
+                this.UnsignedListView.ItemContainerStyle = (Style)Application.Current.Resources["3D_RandomSelectItem"];
             }
             else
             {
-                this.listView1.ItemContainerStyle = (Style)Application.Current.Resources["RandomSelectItem"];
-                this.listView2.ItemContainerStyle = (Style)Application.Current.Resources["RandomSelectItem"];
+                this.SignedListView.ItemContainerStyle = (Style)Application.Current.Resources["RandomSelectItem"];
+                this.UnsignedListView.ItemContainerStyle = (Style)Application.Current.Resources["RandomSelectItem"];
             }
         }
     }

@@ -17,12 +17,12 @@ namespace PelriTro.Views
         
         private void ClassTB_GotFocus(object sender, RoutedEventArgs e)
         {
-            SetFousBrush(sender);
+            SetFocusBrush(sender);
         }
 
         private void ClassTB_LostFocus(object sender, RoutedEventArgs e)
         {
-            SetFousBrush(sender);
+            SetFocusBrush(sender);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace PelriTro.Views
         /// focus state. It uses a fixed colour while focused and the TextBoxCaretBrush resource
         /// otherwise.
         /// </summary>
-        private void SetFousBrush(object sender)
+        private void SetFocusBrush(object sender)
         {
             // The sender must be a TextBox; anything else leaves tb null.
             TextBox tb = sender as TextBox;
